@@ -1,0 +1,54 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>
+/// Runs the game through the start's scenes and commands. Each test begins from cleared prefs, as a
+/// first start would, with time running.
+/// </summary>
+public abstract class Play
+{
+	protected Play ()
+	{
+		PlayerPrefs.DeleteAll ();
+		Time.timeScale = 1;
+		Engine.quit = false;
+		GameGUI.UnDraw ();
+		Engine.log.Clear ();
+	}
+
+	protected static void Start (int level = 1)
+	{
+		Host.Start (level);
+	}
+
+	// Presses the button drawn with this style on the screen last drawn.
+	protected static void Click (string style)
+	{
+		int button = Engine.screen.Where (drawn => drawn.kind == "button").Select (drawn => drawn.name).ToList ().IndexOf (style);
+		Assert.True (button >= 0, style + " is not on the screen");
+		Host.Run ("click " + button);
+	}
+
+	protected static void Back ()
+	{
+		Host.Run ("key escape");
+	}
+
+	protected static void Wait (float seconds)
+	{
+		Host.Run ("wait " + seconds);
+	}
+
+	protected static bool Shows (string name)
+	{
+		return Engine.screen.Any (drawn => drawn.name == name);
+	}
+
+	protected static string[] Labels ()
+	{
+		return Engine.screen.Where (drawn => drawn.kind == "label").Select (drawn => drawn.text).ToArray ();
+	}
+}
