@@ -24,12 +24,14 @@ public abstract class Play
 		Host.Start (level);
 	}
 
-	// Presses the button drawn with this style on the screen last drawn.
-	protected static void Click (string style)
+	// Presses, in turn, the buttons drawn with these styles on the screen last drawn.
+	protected static void Click (params string[] styles)
 	{
-		int button = Engine.screen.Where (drawn => drawn.kind == "button").Select (drawn => drawn.name).ToList ().IndexOf (style);
-		Assert.True (button >= 0, style + " is not on the screen");
-		Host.Run ("click " + button);
+		foreach (string style in styles) {
+			int button = Engine.screen.Where (drawn => drawn.kind == "button").Select (drawn => drawn.name).ToList ().IndexOf (style);
+			Assert.True (button >= 0, style + " is not on the screen");
+			Host.Run ("click " + button);
+		}
 	}
 
 	protected static void Back ()
