@@ -1,6 +1,6 @@
 // The start: plays the host's part for the game's scripts on the engine stand-in. It builds the scenes
 // as the build's scene list would hold them, fills the inspector's fields with blank placeholder art,
-// and turns the player's commands (click N, key escape, wait S, quit) into frames.
+// and turns the player's commands (click N, key escape, wait S, set FIELD VALUE, call METHOD, quit) into frames.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -79,6 +79,14 @@ public static class Host
 			for (int frame = 0; frame < float.Parse (words [1]) * 30; frame++) {
 				Engine.Frame ();
 			}
+		} else if (words [0] == "set") {
+			// What the game's other scripts (shooting, zombies) would do: set GameGUI's static field.
+			FieldInfo field = typeof (GameGUI).GetField (words [1]);
+			field.SetValue (null, Convert.ChangeType (words [2], field.FieldType));
+			Engine.Frame ();
+		} else if (words [0] == "call") {
+			typeof (GameGUI).GetMethod (words [1]).Invoke (UnityEngine.Object.FindObjectOfType<GameGUI> (), null);
+			Engine.Frame ();
 		}
 	}
 

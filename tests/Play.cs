@@ -24,6 +24,14 @@ public abstract class Play
 		Host.Start (level);
 	}
 
+	// Loads the game scene of this mode (scene_no 1 classic, 2 survival) as the menu would.
+	protected static GameGUI StartGame (int scene_no)
+	{
+		PlayerPrefs.SetInt ("scene_no", scene_no);
+		Start (scene_no + 1);
+		return Object.FindObjectOfType<GameGUI> ();
+	}
+
 	// Presses, in turn, the buttons drawn with these styles on the screen last drawn.
 	protected static void Click (params string[] styles)
 	{

@@ -451,7 +451,7 @@ public class GameGUI : MonoBehaviour {
 			// Escape pauses and freezes scaled time. Resume restores timeScale and, only when the
 			// radar setting is 1, turns RadarSystem back on.
 			is_pause = true;
-			GetComponentInChildren<Buttons>().enabled = false;
+			GetComponentInChildren<RadarSystem>().enabled = false;
 			
 			Time.timeScale = 0f;
 		}
