@@ -17,6 +17,8 @@ public static class Host
 			Run (line.Trim ());
 			Console.Write (Screen ());
 		}
+		// Unity's player writes the saved values to disk as the game ends.
+		PlayerPrefs.Save ();
 	}
 
 	public static void Start (int level)
@@ -69,6 +71,9 @@ public static class Host
 	public static void Run (string command)
 	{
 		string[] words = command.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) {
+			return;
+		}
 		if (words [0] == "click") {
 			Engine.Frame (int.Parse (words [1]));
 			Engine.Frame ();

@@ -125,9 +125,13 @@ public class GameTests : Play
 		Assert.False (radar.enabled);
 		PlayerPrefs.SetInt ("radar", 2);
 		Click ("sniper_skin[2]");
-		Assert.False (radar.enabled);
+		Assert.True (radar.enabled);
 		Assert.True (controls.enabled);
 		Assert.True (Shows ("zoombie_bg"));
+		Back ();
+		PlayerPrefs.SetInt ("radar", 0);
+		Click ("sniper_skin[2]");
+		Assert.False (radar.enabled);
 
 		Back ();
 		Click ("sniper_skin[3]");

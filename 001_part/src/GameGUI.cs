@@ -448,8 +448,8 @@ public class GameGUI : MonoBehaviour {
 
 		if(Input.GetKeyDown("escape")) 
 		{
-			// Escape pauses and freezes scaled time. Resume restores timeScale and, only when the
-			// radar setting is 1, turns RadarSystem back on.
+			// Escape pauses and freezes scaled time. Resume restores timeScale and, when the radar
+			// is bought (any saved value but 0), turns RadarSystem back on.
 			is_pause = true;
 			GetComponentInChildren<RadarSystem>().enabled = false;
 			
@@ -1111,8 +1111,8 @@ public class GameGUI : MonoBehaviour {
 
         if(DrawButton(0.44f, 0.50f, 0.1363542f, 0.24499999f, sniper_skin, 2)) {
             Time.timeScale = 1f;
-            // Radar is turned back on only when it is enabled in the saved settings.
-            if(PlayerPrefs.GetInt("radar") == 1) {
+            // Radar is turned back on when it is bought: the shop saves 1, then 2 on a later press.
+            if(PlayerPrefs.GetInt("radar") != 0) {
                 GetComponentInChildren<RadarSystem>().enabled = true;
             }
 
