@@ -41,6 +41,9 @@ public class GameTests : Play
 		Assert.True (Shows ("mapBG"));
 		Assert.True (Shows ("mySkin[41]"));
 		Assert.False (Shows ("regionCompleted"));
+		SimpleGoogleAdmobScript.Instance.LoadInterstitial ();
+		Wait (1);
+		Assert.Single (Engine.log, "Interstitial ad shows");
 	}
 
 	[Fact]
@@ -159,9 +162,18 @@ public class GameTests : Play
 		Wait (3);
 		Assert.True (Shows ("gameover_bg"));
 		Assert.Single (Engine.log, "AudioSource plays scream_sound");
+		SimpleGoogleAdmobScript.Instance.LoadInterstitial ();
+		Wait (1);
+		Assert.Single (Engine.log, "Interstitial ad shows");
 		Click ("sniper_skin[3]");
 		Assert.Equal (3, Application.loadedLevel);
 		Assert.NotSame (gui, Object.FindObjectOfType<GameGUI> ());
+
+		GameGUI.health_power = 0;
+		Wait (0.1f);
+		Back ();
+		Click ("sniper_skin[3]");
+		Assert.False (Shows ("youDied"));
 	}
 
 	[Fact]

@@ -142,6 +142,7 @@ public class ModeTests : Play
 	[Fact]
 	public void LocationLeadsToTheMapTheUnlockPopupOrWeaponChoiceAndBackResetsToClassic ()
 	{
+		PlayerPrefs.SetInt ("gun_no", 3);
 		Start ();
 		Click ("mySkin[1]", "mySkin[10]");
 		Assert.True (Shows ("mapBG"));
@@ -153,6 +154,7 @@ public class ModeTests : Play
 		PlayerPrefs.SetInt ("location", 1);
 		Click ("mySkin[36]", "mySkin[11]");
 		Assert.True (Shows ("weaponBG"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("gun_no"));
 		Back ();
 		Click ("mySkin[12]");
 		Assert.True (Shows ("mainMenuBG"));

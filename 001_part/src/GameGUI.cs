@@ -135,6 +135,9 @@ public class GameGUI : MonoBehaviour {
 		killed = 0;
 
 		health_power = 0.23f;
+		// The result overlays are static: one still up when the last scene was left from the pause
+		// screen is cleared here.
+		UnDraw();
 
 		// Checkpoint selection runs first, and a stored WaveIndex then overrides it.
 		if(scene_no == 1) {
@@ -457,7 +460,9 @@ public class GameGUI : MonoBehaviour {
 		}
 
 		if(scene_no == 1) {
-			if(!is_map &&  !is_complete && !is_over && !is_pause) {
+			// A wave's end is handled once: nothing more is queued while its handler is pending or
+			// after it has paid the rewards.
+			if(!is_map &&  !is_complete && !is_over && !is_pause && !IsInvoking() && !coinscoreAdded) {
 
 				// Each wave ends when score reaches the starting score of the next StartWave
 				// method (2, 6, 11 … 66). The last wave ends at 75. Changing a wave's starting
@@ -573,7 +578,9 @@ public class GameGUI : MonoBehaviour {
 	/// back to 0 after the last color.
 	/// </summary>
 	Color ChangeColor() {
-		time += Time.deltaTime;
+		// OnGUI runs for every event of a frame; the blink advances on the repaint alone.
+		if(Event.current.type == EventType.Repaint)
+			time += Time.deltaTime;
 
 		if(time > 0.5f) {
 			colorIndex++;
@@ -913,7 +920,9 @@ public class GameGUI : MonoBehaviour {
 					(GameObject.FindWithTag("Player").GetComponent<RadarSystem>()).enabled = false;
 					
 					Draw (3);
-					Invoke("ProcessGameOver", 3f);
+					// Queued once, not on every GUI pass.
+					if(!IsInvoking())
+						Invoke("ProcessGameOver", 3f);
 				}
 				
 				GUI.DrawTexture(new Rect(Screen.width * 0.4f,Screen.height * 0.02f,Screen.width * 0.16f,Screen.height * 0.09f), score_bg);
@@ -987,8 +996,8 @@ public class GameGUI : MonoBehaviour {
     }
 
     /// <summary>
-    /// Clears every result overlay flag. The Process methods call it before switching to the next
-    /// screen.
+    /// Clears every result overlay flag. Start calls it, and the Process methods before switching to
+    /// the next screen.
     /// </summary>
     public static void UnDraw ()
 	{

@@ -363,8 +363,7 @@ public class MainMenu : MonoBehaviour
 					is_loc_popup = true;
 					is_level = false;
 				} else {
-					is_gun = true;
-					is_level = false;
+					ShowWeaponSelection ();
 				}
 			}
 		}
@@ -466,12 +465,14 @@ public class MainMenu : MonoBehaviour
 
 	}
 	/// <summary>
-	/// Alternates between the colors every 0.5 s of frame time. It advances on each call, so
-	/// calling it more than once per frame would speed up the blink.
+	/// Alternates between the colors every 0.5 s of frame time. OnGUI runs for every event of a
+	/// frame, so it advances on the repaint alone.
 	/// </summary>
 	Color ChangeColor ()
 	{
-		time += Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) {
+			time += Time.deltaTime;
+		}
 		if (time > 0.5F) {
 			colorIndex++;
 			if (colorIndex > colors.Length - 1) { 
@@ -724,11 +725,13 @@ public class MainMenu : MonoBehaviour
 		}
 
 
-		// Backing out resets only the local gun_no to 1, while the saved "gun_no" keeps its last
-		// value until ShowWeaponSelection runs again.
+		// Backing out returns to the wave map in classic and to mode selection in survival. It resets
+		// only the local gun_no to 1, while the saved "gun_no" keeps its last value until
+		// ShowWeaponSelection runs again.
 		if (DrawButton (0.01f, 0.01f, mySkin, 12)) {
 			is_gun = false;
-			is_checkpoint = true;
+			is_checkpoint = PlayerPrefs.GetInt ("scene_no") == 1;
+			is_level = !is_checkpoint;
 			gun_no = 1;
 		}
 

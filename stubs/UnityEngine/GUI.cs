@@ -24,6 +24,18 @@ namespace UnityEngine
 		}
 	}
 
+	// The event that OnGUI handles. The stand-in calls OnGUI once a frame, as Unity's repaint pass.
+	public class Event
+	{
+		public static readonly Event current = new Event ();
+		public EventType type = EventType.Repaint;
+	}
+
+	public enum EventType
+	{
+		Repaint
+	}
+
 	public class GUISkin : Object
 	{
 		public GUIStyle[] customStyles;

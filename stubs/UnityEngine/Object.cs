@@ -80,5 +80,11 @@ namespace UnityEngine
 		{
 			Engine.invokes.Add ((this, methodName, Engine.time + time));
 		}
+
+		// Whether an Invoke of this behaviour is still waiting to run.
+		public bool IsInvoking ()
+		{
+			return Engine.invokes.Any (invoke => invoke.behaviour == this);
+		}
 	}
 }
