@@ -181,7 +181,7 @@ public class MainMenu : MonoBehaviour
 		style2.wordWrap = true;
 
 		// This reads custom style 27, so the skin must define at least 28 custom styles.
-		print ("Width : " + mySkin.customStyles [10 + 17].fixedWidth);
+		print ("Width : " + mySkin.customStyles [customStyleIndex + 17].fixedWidth);
 
 	}
 
