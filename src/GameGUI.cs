@@ -1013,21 +1013,21 @@ public class GameGUI : MonoBehaviour {
     /// Overlay codes: 0 is region completed, 1 is all regions completed, 2 is region failed, 3 is
     /// you died. Any other code changes nothing.
     /// </summary>
-    public static void Draw(int texture)
+    public static void Draw(int overlay)
 	{	
-		if (texture == 0) 
+		if (overlay == 0) 
 		{
 			isRegionCompleted  = true;
 		} 
-		else if (texture == 1) 
+		else if (overlay == 1) 
 		{
 			isAllRegionsCompleted = true;
 		}
-        else if (texture == 2)
+        else if (overlay == 2)
         {
             isRegionFailed = true;
         }
-        else if (texture == 3)
+        else if (overlay == 3)
         {
             AreYouDied = true;
         }
