@@ -6,7 +6,7 @@ public class MainMenu : MonoBehaviour
 {
 	public Texture2D button_bg, modeBG, background2, weaponBG, background4, mapBG, mapPopup, exitBG, logo, social_bg, border, score_bg, coins_bg, loading_bg, shop_bg, shop_panel, radarUnlockedBG, radarAlreadyUnlockedBG, loc_popup_bg, gun1, gun2, gun3, gun4, gunName1, gunName2, gunName3, gunName4;
 	public GameObject obj1;
-	private float x = 0.35f;
+	private float textX = 0.35f;
 	public float playX = 0.81f;
 	public float playY = 0.78f;
 	public float playW = 0.17f;
@@ -238,11 +238,11 @@ public class MainMenu : MonoBehaviour
 			locationpopup ();
 		}
 
-		// The toast is drawn after the screen so it sits on top. Its label x comes from the field
-		// x, which each caller sets to roughly center its own message.
+		// The toast is drawn after the screen so it sits on top. Its label x comes from textX,
+		// which each caller sets to roughly center its own message.
 		if (show) {
 			GUI.DrawTexture (new Rect (Screen.width * 0.25f, Screen.height * 0.05f, Screen.width * 0.5f, Screen.height * 0.12f), bg);
-			GUI.Label (new Rect (Screen.width * x, Screen.height * 0.0865f, Screen.width * 0.5f, Screen.height * 0.12f), text, style);
+			GUI.Label (new Rect (Screen.width * textX, Screen.height * 0.0865f, Screen.width * 0.5f, Screen.height * 0.12f), text, style);
 		}
 
 	}
@@ -497,8 +497,8 @@ public class MainMenu : MonoBehaviour
 		// "UnlockedWaveIndex" is read here but never written in this class. With a value of n,
 		// waves 0..n are shown, and the newest one blinks. The missing key reads as 0, which shows
 		// only the first wave.
-		int wave_index = PlayerPrefs.GetInt ("UnlockedWaveIndex");
-		if (wave_index == 0) {
+		int unlockIndex = PlayerPrefs.GetInt ("UnlockedWaveIndex");
+		if (unlockIndex == 0) {
 			GUI.color = ChangeColor ();
 		} 
 		// GUI.color is reset to white after each wave button so that the blink tint applies only
@@ -508,8 +508,8 @@ public class MainMenu : MonoBehaviour
 			ShowWeaponSelection ();
 		}
 		GUI.color = Color.white;
-		if (wave_index >= 1) {
-			if (wave_index == 1) {
+		if (unlockIndex >= 1) {
+			if (unlockIndex == 1) {
 				GUI.color = ChangeColor ();
 			} 
 			if (DrawButton (r2x, r2y, 0.8f, mySkin, 38)) {
@@ -518,8 +518,8 @@ public class MainMenu : MonoBehaviour
 			}
 		}
 		GUI.color = Color.white;
-		if (wave_index >= 2) {
-			if (wave_index == 2) {
+		if (unlockIndex >= 2) {
+			if (unlockIndex == 2) {
 				GUI.color = ChangeColor ();
 			} 
 			if (DrawButton (r3x, r3y, 0.8f, mySkin, 39)) {
@@ -528,8 +528,8 @@ public class MainMenu : MonoBehaviour
 			}
 		}
 		GUI.color = Color.white;
-		if (wave_index >= 3) {
-			if (wave_index == 3) {
+		if (unlockIndex >= 3) {
+			if (unlockIndex == 3) {
 				GUI.color = ChangeColor ();
 			} 
 			if (DrawButton (r4x, r4y, 0.8f, mySkin, 40)) {
@@ -538,8 +538,8 @@ public class MainMenu : MonoBehaviour
 			}
 		}
 		GUI.color = Color.white;
-		if (wave_index >= 4) {
-			if (wave_index == 4) {
+		if (unlockIndex >= 4) {
+			if (unlockIndex == 4) {
 				GUI.color = ChangeColor ();
 			} 
 			if (DrawButton (r5x, r5y, 0.8f, mySkin, 41)) {
@@ -548,8 +548,8 @@ public class MainMenu : MonoBehaviour
 			}
 		}
 		GUI.color = Color.white;
-		if (wave_index >= 5) {
-			if (wave_index == 5) {
+		if (unlockIndex >= 5) {
+			if (unlockIndex == 5) {
 				GUI.color = ChangeColor ();
 			} 
 			if (DrawButton (r6x, r6y, 0.8f, mySkin, 42)) {
@@ -558,8 +558,8 @@ public class MainMenu : MonoBehaviour
 			}
 		}
 		GUI.color = Color.white;
-		if (wave_index >= 6) {
-			if (wave_index == 6) {
+		if (unlockIndex >= 6) {
+			if (unlockIndex == 6) {
 				GUI.color = ChangeColor ();
 			} 
 			if (DrawButton (r7x, r7y, 0.8f, mySkin, 43)) {
@@ -568,8 +568,8 @@ public class MainMenu : MonoBehaviour
 			}
 		}
 		GUI.color = Color.white;
-		if (wave_index >= 7) {
-			if (wave_index == 7) {
+		if (unlockIndex >= 7) {
+			if (unlockIndex == 7) {
 				GUI.color = ChangeColor ();
 			} 
 			if (DrawButton (r8x, r8y, 0.8f, mySkin, 44)) {
@@ -580,8 +580,8 @@ public class MainMenu : MonoBehaviour
 		}
 		GUI.color = Color.white;
 
-		if (wave_index >= 8) {
-			if (wave_index == 8) {
+		if (unlockIndex >= 8) {
+			if (unlockIndex == 8) {
 				GUI.color = ChangeColor ();
 			} 
 			// This wave button is drawn at 0.7 scale while the others use 0.8.
@@ -591,8 +591,8 @@ public class MainMenu : MonoBehaviour
 			}
 		}
 		GUI.color = Color.white;
-		if (wave_index >= 9) {
-			if (wave_index == 9) {
+		if (unlockIndex >= 9) {
+			if (unlockIndex == 9) {
 				GUI.color = ChangeColor ();
 			} 
 			if (DrawButton (r10x, r10y, 0.8f, mySkin, 46)) {
@@ -601,8 +601,8 @@ public class MainMenu : MonoBehaviour
 			}
 		}
 		GUI.color = Color.white;
-		if (wave_index >= 10) {
-			if (wave_index == 10) {
+		if (unlockIndex >= 10) {
+			if (unlockIndex == 10) {
 				GUI.color = ChangeColor ();
 			} 
 			if (DrawButton (r11x, r11y, 0.8f, mySkin, 47)) {
@@ -611,8 +611,8 @@ public class MainMenu : MonoBehaviour
 			}
 		}
 		GUI.color = Color.white;
-		if (wave_index >= 11) {
-			if (wave_index == 11) {
+		if (unlockIndex >= 11) {
+			if (unlockIndex == 11) {
 				GUI.color = ChangeColor ();
 			} 
 			if (DrawButton (r12x, r12y, 0.8f, mySkin, 48)) {
@@ -651,13 +651,13 @@ public class MainMenu : MonoBehaviour
 					PlayerPrefs.SetInt ("gun2", 1);
 					PlayerPrefs.SetInt ("coins", (PlayerPrefs.GetInt ("coins") - 500));
 
-					x = 0.27f;
+					textX = 0.27f;
 					showpopup ("GUN SUCCESSFULLY UNLOCKED !", 2);
 
 					PlayerPrefs.SetInt ("gun_no", 2);
 					gun_no = 2;
 				} else {
-					x = 0.35f;
+					textX = 0.35f;
 					showpopup ("NOT ENOUGH COINS !", 2);
 				}
 
@@ -674,13 +674,13 @@ public class MainMenu : MonoBehaviour
 					PlayerPrefs.SetInt ("gun3", 1);
 					PlayerPrefs.SetInt ("coins", (PlayerPrefs.GetInt ("coins") - 800));
 
-					x = 0.27f;
+					textX = 0.27f;
 					showpopup ("GUN SUCCESSFULLY UNLOCKED !", 2);
 
 					PlayerPrefs.SetInt ("gun_no", 3);
 					gun_no = 3;
 				} else {
-					x = 0.35f;
+					textX = 0.35f;
 					showpopup ("NOT ENOUGH COINS !", 2);
 				}
 
@@ -697,13 +697,13 @@ public class MainMenu : MonoBehaviour
 					PlayerPrefs.SetInt ("gun4", 1);
 					PlayerPrefs.SetInt ("coins", (PlayerPrefs.GetInt ("coins") - 1200));
 
-					x = 0.27f;
+					textX = 0.27f;
 					showpopup ("GUN SUCCESSFULLY UNLOCKED !", 2);
 
 					PlayerPrefs.SetInt ("gun_no", 4);
 					gun_no = 4;
 				} else {
-					x = 0.35f;
+					textX = 0.35f;
 					showpopup ("NOT ENOUGH COINS !", 2);
 				}
 
@@ -760,7 +760,7 @@ public class MainMenu : MonoBehaviour
 					is_shop = false;
 					is_popup = true;
 				} else {
-					x = 0.35f;
+					textX = 0.35f;
 					showpopup ("NOT ENOUGH COINS !", 2);
 				}
 			} else {
@@ -806,10 +806,10 @@ public class MainMenu : MonoBehaviour
 				PlayerPrefs.SetInt ("coins", (PlayerPrefs.GetInt ("coins") - 1000));
 				is_loc_popup = false;
 				is_level = true;
-				x = 0.31f;
+				textX = 0.31f;
 				showpopup ("SURVIVAL MODE UNLOCKED !", 2);
 			} else {
-				x = 0.35f;
+				textX = 0.35f;
 				showpopup ("NOT ENOUGH COINS !", 2);
 			}
 		}
